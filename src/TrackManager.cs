@@ -89,19 +89,18 @@ public class TrackManager : MonoBehaviour {
 			randInt = Random.Range (0, 100);
 
 			// straightSpawnChance works as a percentage: 0 never picks straight, 100 or more
-			// always does when straight is clear.
-			if (randInt < straightSpawnChance) {
+			// always does when straight is clear. Straight is also taken when no turn is clear.
+			if (randInt < straightSpawnChance || spawnPointsPossible.Count == 0) {
 				Transform[] spawnPointArray = trackPieceReference.spawnPointsStraight;
 				Spawn (spawnPointArray);
 			} else {
-				// If no turn is clear, Count is 0, Range returns 0 and indexing the empty list
-				// throws.
 				randInt = Random.Range (0, spawnPointsPossible.Count);
 				Transform[] spawnPointArray = spawnPointsPossible [randInt] as Transform[];
 				Spawn (spawnPointArray);
 			}
 		} else {
-			// Same as above: with every direction blocked this indexing throws.
+			// With every direction blocked, Count is 0, Range returns 0 and indexing the empty list
+			// throws.
 			randInt = Random.Range (0, spawnPointsPossible.Count);
 			Transform[] spawnPointArray = spawnPointsPossible [randInt] as Transform[];
 			Spawn (spawnPointArray);
