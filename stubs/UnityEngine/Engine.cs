@@ -72,12 +72,16 @@ namespace UnityEngine
 		static List<MonoBehaviour> Behaviours()
 		{
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject gameObject in objects.ToArray())
+			foreach (GameObject gameObject in objects)
 			{
+				if (!gameObject.live)
+				{
+					continue;
+				}
 				foreach (Component component in gameObject.components)
 				{
 					MonoBehaviour behaviour = component as MonoBehaviour;
-					if (behaviour != null && behaviour.enabled && gameObject.live)
+					if (behaviour != null && behaviour.enabled)
 					{
 						behaviours.Add(behaviour);
 					}
