@@ -229,12 +229,17 @@ public class SFXManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// Turns off emission and audio for the forward, left, right and up groups, plus the energy
-	/// boost and health regen emission.
+	/// Turns off emission and audio for the forward, backward, left, right, corner and up
+	/// thrusters, plus the energy boost and health regen emission.
 	/// </summary>
 	public void DisableAllThrusters()
 	{
 		DisableForwardThrusters ();
+		DisableBackwardThrusters ();
+		DisableFrontLeft ();
+		DisableBackLeft ();
+		DisableFrontRight ();
+		DisableBackRight ();
 		DisableLeftThrusters ();
 		DisableRightThrusters ();
 		DisableUpThrusters ();
