@@ -95,14 +95,14 @@ public class TrackManager : MonoBehaviour {
 				Spawn (spawnPointArray);
 			} else {
 				randInt = Random.Range (0, spawnPointsPossible.Count);
-				Transform[] spawnPointArray = spawnPointsPossible [randInt] as Transform[];
+				Transform[] spawnPointArray = spawnPointsPossible [randInt];
 				Spawn (spawnPointArray);
 			}
 		} else {
 			// With every direction blocked, Count is 0, Range returns 0 and indexing the empty list
 			// throws.
 			randInt = Random.Range (0, spawnPointsPossible.Count);
-			Transform[] spawnPointArray = spawnPointsPossible [randInt] as Transform[];
+			Transform[] spawnPointArray = spawnPointsPossible [randInt];
 			Spawn (spawnPointArray);
 		}
 	}
