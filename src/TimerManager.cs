@@ -35,12 +35,10 @@ public class TimerManager : MonoBehaviour {
 				healthManagerReference.Explode();
 			}
 
-			int minutes = ((int)remainingTime / 60);
 			int seconds = ((int)remainingTime % 60);
 			// Example: 75.25 s left gives seconds 15 and milliseconds 250.
 			int milliseconds = ((int)(remainingTime*1000) % 1000);
 					
-			string currentTimeStringM = string.Format("{0:00}",minutes);
 			string currentTimeStringS = string.Format("{0:00}",seconds);
 			string currentTimeStringMS = string.Format ("{0:000}",milliseconds);
 
